@@ -52,6 +52,8 @@ public class SchneehaseStatechanger : MonoBehaviour
     {
         // The int overload excludes the upper bound, so this is 0 or 1.
         int rand = Random.Range(0,2);
+        // Kept in step with the animator, so the first timer flips the stance.
+        standingBool = rand != 0;
 
         if(rand == 0)
         {

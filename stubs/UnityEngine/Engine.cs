@@ -121,7 +121,7 @@ namespace UnityEngine
             {
                 foreach (MonoBehaviour behaviour in changed.components.OfType<MonoBehaviour>().ToArray())
                 {
-                    if (active && behaviour.registered) Enable(behaviour);
+                    if (active && behaviour.registered && changed.activeInHierarchy) Enable(behaviour);
                     else if (!active && behaviour.awoken) Call(behaviour, "OnDisable");
                 }
             }
