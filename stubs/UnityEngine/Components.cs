@@ -70,11 +70,7 @@ namespace UnityEngine
         public Material material
         {
             get => shared;
-            set
-            {
-                if (shared != value) Engine.Log("material: " + Path + " " + value?.name);
-                shared = value;
-            }
+            set => Engine.SetSeen(ref shared, value, "material: " + Path + " " + value?.name);
         }
     }
 

@@ -109,6 +109,13 @@ namespace UnityEngine
             if (!building) Debug.Log(line);
         }
 
+        /// <summary>Sets a value a player sees and logs the line when it changes.</summary>
+        internal static void SetSeen<T>(ref T field, T value, string line)
+        {
+            if (!Equals(field, value)) Log(line);
+            field = value;
+        }
+
         internal static void Added(Component component)
         {
             components.Add(component);

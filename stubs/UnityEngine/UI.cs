@@ -14,11 +14,7 @@ namespace UnityEngine.UI
         public Sprite overrideSprite
         {
             get => shown;
-            set
-            {
-                if (shown != value) Engine.Log("sprite: " + Path + " " + value?.name);
-                shown = value;
-            }
+            set => Engine.SetSeen(ref shown, value, "sprite: " + Path + " " + value?.name);
         }
     }
 
@@ -35,11 +31,7 @@ namespace UnityEngine.UI
         public bool interactable
         {
             get => isInteractable;
-            set
-            {
-                if (isInteractable != value) Engine.Log("button: " + Path + " interactable " + value);
-                isInteractable = value;
-            }
+            set => Engine.SetSeen(ref isInteractable, value, "button: " + Path + " interactable " + value);
         }
     }
 
