@@ -75,7 +75,7 @@ public class ProgressDots : MonoBehaviour
             foreach(Image image in images)
             {
                 // exclude the container gameObject
-                if(image.gameObject != gameObject)
+                if(image.gameObject != Panel.gameObject)
                 {
                     dots.Add(image);
                 }

@@ -38,12 +38,15 @@ public class SchneehaseStatechanger : MonoBehaviour
     //update timer
     void UpdateTimer()
     {
-        // Reschedules only when the variation is no larger than the base time, so the target never
-        // lands before now.
+        // A variation larger than the base time is capped at it, so the target never lands before now.
         if(stanceChangeVariation <= stanceChangeTime)
         {
             // Defaults give 10–20 s. The reversed bounds still yield a value between them.
             timeTarget = Time.time + stanceChangeTime + Random.Range(stanceChangeVariation, -stanceChangeVariation);
+        }
+        else
+        {
+            timeTarget = Time.time + stanceChangeTime + Random.Range(stanceChangeTime, -stanceChangeTime);
         }
     }
 
