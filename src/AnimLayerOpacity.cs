@@ -27,8 +27,8 @@ public class AnimLayerOpacity : MonoBehaviour
 		
 		string layerName = animationEvent.stringParameter;
 		float layerOpacity = animationEvent.floatParameter;
-		int animalLayerCount = animalAnimator.GetLayerIndex(layerName);
-		animalAnimator.SetLayerWeight(animalLayerCount, layerOpacity);
+		int animalLayerIndex = animalAnimator.GetLayerIndex(layerName);
+		animalAnimator.SetLayerWeight(animalLayerIndex, layerOpacity);
 		
 	}
 	/// <summary>
@@ -45,8 +45,8 @@ public class AnimLayerOpacity : MonoBehaviour
 	void SetLayerOpacityFunction(){
 		
 		float value = animalAnimator.GetFloat("layerBlend");
-		int animalLayerCount = animalAnimator.GetLayerIndex("Tail");
-		animalAnimator.SetLayerWeight(animalLayerCount, value);
+		int animalLayerIndex = animalAnimator.GetLayerIndex("Tail");
+		animalAnimator.SetLayerWeight(animalLayerIndex, value);
 		
 	}
 }
