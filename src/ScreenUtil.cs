@@ -36,7 +36,7 @@ public class ScreenUtil : MonoBehaviour
 		if (dpi > 0) 
         {
             // Pixels divided by dots per inch gives inches.
-            return RenderingHeight() / DPI();
+            return RenderingHeight() / dpi;
         }
 		// A negative result still counts as phone in UsePhoneScene.
 		return -1;

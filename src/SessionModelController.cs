@@ -46,8 +46,7 @@ public class SessionModelController : MonoBehaviour
         if (activeCharacter != null)
         {
             CharacterModel[] models = activeCharacter.GetComponentsInChildren<CharacterModel>();
-            List<CharacterModel> lModels = new List<CharacterModel>(models);
-            CodeControl.Message.Send<CharacterSelectedMessage>(new CharacterSelectedMessage(lModels));
+            CodeControl.Message.Send<CharacterSelectedMessage>(new CharacterSelectedMessage(new List<CharacterModel>(models)));
         }
         else
         {

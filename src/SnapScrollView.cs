@@ -51,8 +51,7 @@ public class SnapScrollView : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     public void OnBeginDrag(PointerEventData eventData)
     {
         isDragging = true;
-        float dragPos = scrollRect.horizontalScrollbar.value;
-        startDragPos = dragPos;
+        startDragPos = scrollRect.horizontalScrollbar.value;
     }
 
     public void OnEndDrag(PointerEventData eventData)
